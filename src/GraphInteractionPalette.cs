@@ -1,5 +1,6 @@
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
+using System.Windows;
 using System.Windows.Controls.Primitives;
 
 public static class GraphInteractionPalette {
@@ -8,6 +9,15 @@ public static class GraphInteractionPalette {
    private static string str_gi;
    private static bool b_gi=false;
   
+   // Subscribed to pan_zoom.gip1_ClickEvent: reads the clicked palette button, then applies it.
+   public static void gip_Click(object sender, RoutedEventArgs e)
+   {
+      btn_gi = (ToggleButton)e.OriginalSource;
+      str_gi = btn_gi.Content.ToString();
+      b_gi = btn_gi.IsChecked == true;
+      gip_Click_helper();
+   }
+
    public static void gip_Click_helper()
    {
       // With no selection active the graph gets no default mouse interaction, whatever str_gi
