@@ -60,9 +60,10 @@ namespace zalreRia
          {
             AddPalette(split.Panel2);
          }
-         catch (FileNotFoundException)
+         catch (Exception e) when (e is FileNotFoundException || e is TypeLoadException)
          {
-            // WPF can't load here (under Mono): the window opens without the palette.
+            // WPF can't load under Mono, which reports it either way: the window opens without the
+            // palette.
          }
       }
 
