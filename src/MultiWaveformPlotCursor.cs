@@ -65,8 +65,8 @@ internal class MultiWaveformPlotCursor: XYCursor {
             // own plot, which the base draw already covers.
             for (int plotindex = 1; plotindex < plots.Count; plotindex++) {
                 WaveformPlot graphplot = plots[plotindex] as WaveformPlot;
-                // A plot with no history has no point to read at the cursor index.
-                if (graphplot.HistoryCount > 0) {
+                // A plot that ends before the cursor index has no point to read there.
+                if (graphplot.HistoryCount > (int)XPosition) {
                     // The X position is truncated and used as a sample index. For example, 12.7
                     // reads sample 12 of each plot.
                     int data = (int)XPosition;

@@ -78,6 +78,20 @@ namespace zalreRia.Tests {
         }
 
         [Fact]
+        public void WaveformCursorPastAShorterPlotsEndDrawsNoBandForIt() {
+            MainForm form = new MainForm();
+            WaveformPlot shorter = new WaveformPlot { LineColor = Color.Red };
+            shorter.SetData(new double[] { 0, 1, 2 });
+            form.waveformGraph.Plots.Add(shorter);
+            form.waveformCursor.AddPlotToGraph(shorter);
+            form.waveformCursor.XPosition = 30;
+
+            Bitmap bitmap = null;
+            Assert.Null(Record.Exception(() => bitmap = Draw(form.waveformGraph)));
+            Assert.Equal(0, Count(bitmap, new Rectangle(Point.Empty, bitmap.Size), Band(shorter)));
+        }
+
+        [Fact]
         public void AssigningNullToACursorsPlotKeepsItsPlot() {
             MainForm form = new MainForm();
             form.waveformCursor.Plot = null;
