@@ -52,7 +52,7 @@ public static class GraphInteractionPalette {
 
             case "ZoomOut":
                // A factor of 0.5 halves the scale on each click, which is the reverse of ZoomIn.
-               gip_graph.ZoomFactor = 1 / ((float)2);
+               gip_graph.ZoomFactor = 0.5f;
                gip_graph.InteractionModeDefault = GraphDefaultInteractionMode.ConstantZoom;
                break;
 
